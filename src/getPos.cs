@@ -1,0 +1,47 @@
+using UnityEngine;
+
+public class getPos : MonoBehaviour {
+
+		/// <summary>
+		/// Static start positions that any script can read.
+		/// </summary>
+		public static Vector3 ballPos ;
+		public static Vector3 liftPos ;
+		public static int crateCount ;
+		public static Vector3[] tempCratePos = null ;
+		GameObject[] OB ;
+		GameObject OB_ ;
+		
+			
+		// Use this for initialization
+		void Start () {
+			
+			// Room for 10 crate positions, so _scene_3 can hold at most 10 objects tagged crate.
+			tempCratePos = new Vector3[10];
+			GameObject ballOB = GameObject.Find ("ball");
+			ballPos = ballOB.transform.position;
+			if (Application.loadedLevelName == "_scene_3") {
+						
+						OB = null;
+						OB = GameObject.FindGameObjectsWithTag ("crate");
+						foreach (GameObject tmpOB in OB) {
+							
+								tempCratePos [crateCount] = tmpOB.transform.position;
+								crateCount++;
+						}
+				}
+				
+				// In _scene_6 the starting position of lift_ is saved.
+				if (Application.loadedLevelName == "_scene_6") {
+						
+						OB_ = GameObject.Find ("lift_");
+						
+								liftPos = OB_.transform.position;
+				}
+		}
+		
+		// Update is called once per frame
+		void Update () {
+	
+	}
+}
