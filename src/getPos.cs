@@ -18,6 +18,7 @@ public class getPos : MonoBehaviour {
 			
 			// Room for 10 crate positions, so _scene_3 can hold at most 10 objects tagged crate.
 			tempCratePos = new Vector3[10];
+			crateCount = 0;
 			GameObject ballOB = GameObject.Find ("ball");
 			ballPos = ballOB.transform.position;
 			if (Application.loadedLevelName == "_scene_3") {

@@ -53,6 +53,9 @@ public class goal : MonoBehaviour {
 				highScorePopUp = GameObject.Find ("highScorePopUp");
 				highScorePopUp.SetActive (false);
 		
+				bestTimeOB = GameObject.Find ("bestTime");
+				bestTimeText = bestTimeOB.GetComponent<GUIText> ();
+		
 				bestTimePopUp = GameObject.Find ("bestTimePopUp");
 				bestTimePopUp.SetActive (false);
 			
@@ -109,6 +112,7 @@ public class goal : MonoBehaviour {
 				if (goalType == 1) {
 						if (coll.name == "ball" && IsCol == false) {
 								IsCol = true;
+								isGoal = true;
 								positionOrder++;
 								// Finishing position p earns 21 - p points. For example, first
 								// earns 20 and twentieth earns 1.
@@ -171,6 +175,7 @@ public class goal : MonoBehaviour {
 						if (coll.name == "ball" && IsCol == false && guiMoney.playerMoney > objectiveMoney) {
 				
 								IsCol = true;
+								isGoal = true;
 				
 								scenManager.Instance.IsLevelClear [Application.loadedLevel - 1] = 1;
 								PlayerPrefs.SetInt (scenManager.Instance.levelKeys [Application.loadedLevel - 1], 1);
@@ -281,9 +286,9 @@ public class goal : MonoBehaviour {
 						// as 01:05.
 						if(bestTime / 60 < 10 && bestTime % 60 < 10)
 							bestTimeText.text = "Best Time : 0" + (int)(bestTime/60) + ":0" + (int)(bestTime%60);
-						else if(bestTime / 60 > 10 && bestTime % 60 < 10)
+						else if(bestTime / 60 >= 10 && bestTime % 60 < 10)
 							bestTimeText.text = "Best Time : " + (int)(bestTime/60) + ":0" + (int)(bestTime%60);
-						else if(bestTime / 60 < 10 && bestTime % 60 > 10)
+						else if(bestTime / 60 < 10 && bestTime % 60 >= 10)
 							bestTimeText.text = "Best Time : 0" + (int)(bestTime/60) +":"+ (int)(bestTime%60);
 						else
 							bestTimeText.text = "Best Time : " + (int)(bestTime/60) +":"+ (int)(bestTime%60);
@@ -308,9 +313,9 @@ public class goal : MonoBehaviour {
 							
 							if(bestTime / 60 < 10 && bestTime % 60 < 10)
 								bestTimeText.text = "Best Time : 0" + (int)(bestTime/60) + ":0" + (int)(bestTime%60);
-							else if(bestTime / 60 > 10 && bestTime % 60 < 10)
+							else if(bestTime / 60 >= 10 && bestTime % 60 < 10)
 								bestTimeText.text = "Best Time : " + (int)(bestTime/60) + ":0" + (int)(bestTime%60);
-							else if(bestTime / 60 < 10 && bestTime % 60 > 10)
+							else if(bestTime / 60 < 10 && bestTime % 60 >= 10)
 								bestTimeText.text = "Best Time : 0" + (int)(bestTime/60) +":"+ (int)(bestTime%60);
 							else
 								bestTimeText.text = "Best Time : " + (int)(bestTime/60) +":"+ (int)(bestTime%60);
