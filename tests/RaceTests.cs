@@ -30,6 +30,7 @@ public class RaceTests {
 		Game.Put("AI1", 3, 0, -40);
 		Engine.Run(0.04f);
 		Game.Put("AI1", 3, 0, -50);
+		Engine.Run(0.04f);
 		Game.Put("ball", 0, 0, -50);
 		Engine.Run(0.04f);
 		Assert.Equal("point : 19", Game.Text("raceScore"));
@@ -89,6 +90,7 @@ public class RaceTests {
 	public void BestTimeIsSavedWhenFaster () {
 		// A faster finish is saved and shown with its popup and sound.
 		goal finish = Race(2);
+		Engine.Run(0.02f);
 		Game.Put("ball", 0, 0, -50);
 		Engine.Run(0.1f);
 		Assert.Equal("Best Time : 00:00", Game.Text("bestTime"));

@@ -27,7 +27,7 @@ namespace UnityEngine {
 
 		// Runs frames of 0.02 s until the time is up or Quit was called.
 		public static void Run(float seconds) {
-			for (float t = 0; t < seconds - 0.001f && !quit; t += Time.fixedDeltaTime)
+			for (int n = (int)MathF.Round(seconds / Time.fixedDeltaTime); n > 0 && !quit; n--)
 				Frame();
 		}
 
