@@ -35,7 +35,7 @@ namespace UnityEngine {
 	}
 
 	public enum Space { World, Self }
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Stationary, Ended }
 	public enum CollisionDetectionMode { Discrete, ContinuousDynamic }
 
 	public struct Touch {
