@@ -53,9 +53,17 @@ namespace UnityEngine {
 					i.behaviour.Call(i.method, null);
 		}
 
-		static void Send(string method, object value = null) {
+		static void Send(string method) {
 			foreach (var o in Live())
-				o.SendMessage(method, value);
+				o.SendMessage(method);
+		}
+
+		// Sends a contact message to both objects: the other collider for a trigger message, else a
+		// Collision with the other object.
+		static void Tell(Collider a, Collider b, string method) {
+			bool trigger = method.StartsWith("OnTrigger");
+			a.gameObject.SendMessage(method, trigger ? b : new Collision { gameObject = b.gameObject });
+			b.gameObject.SendMessage(method, trigger ? a : new Collision { gameObject = a.gameObject });
 		}
 
 		static void Contacts() {
@@ -68,25 +76,14 @@ namespace UnityEngine {
 						continue;
 					now.Add((a, b));
 					bool trigger = a.isTrigger || b.isTrigger;
-					if (!touching.Contains((a, b))) {
-						if (trigger) {
-							a.gameObject.SendMessage("OnTriggerEnter", b);
-							b.gameObject.SendMessage("OnTriggerEnter", a);
-						} else {
-							a.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = b.gameObject });
-							b.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = a.gameObject });
-						}
-					}
-					if (trigger) {
-						a.gameObject.SendMessage("OnTriggerStay", b);
-						b.gameObject.SendMessage("OnTriggerStay", a);
-					}
+					if (!touching.Contains((a, b)))
+						Tell(a, b, trigger ? "OnTriggerEnter" : "OnCollisionEnter");
+					if (trigger)
+						Tell(a, b, "OnTriggerStay");
 				}
 			foreach (var (a, b) in touching.Except(now))
-				if (!a.isTrigger && !b.isTrigger) {
-					a.gameObject.SendMessage("OnCollisionExit", new Collision { gameObject = b.gameObject });
-					b.gameObject.SendMessage("OnCollisionExit", new Collision { gameObject = a.gameObject });
-				}
+				if (!a.isTrigger && !b.isTrigger)
+					Tell(a, b, "OnCollisionExit");
 			touching = now;
 		}
 	}
