@@ -36,7 +36,7 @@ public class detectAIFall3 : MonoBehaviour {
 			
 			// The ball respawns one point before the first respawn point behind it in z. If none
 			// qualifies, the last reSpawnPos is reused.
-			for(int i=0;i<99;i++){
+			for(int i=0;i<reSpawnPoint.Length;i++){
 				if(reSpawnPoint[i].transform.position.z < other.transform.position.z)
 				{
 					wayPointIndex = i - 1;

@@ -41,7 +41,7 @@ public class detectFallAI : MonoBehaviour {
 		{
 			other.rigidbody.velocity = Vector3.zero ;
 			
-			for(int i=0;i<99;i++){
+			for(int i=0;i<reSpawnPoint.Length;i++){
 				// The player backs off the same way, measured from the first respawn point behind
 				// it in z.
 				if(reSpawnPoint[i].transform.position.z < other.transform.position.z)

@@ -41,7 +41,7 @@ public class detectFallAI2 : MonoBehaviour {
 		}
 		if(other.name == "ball")
 		{
-			for(int i=0;i<99;i++){
+			for(int i=0;i<reSpawnPoint.Length;i++){
 				// The player goes back one respawn point from the first one behind it in z.
 				if(reSpawnPoint[i].transform.position.z < other.transform.position.z)
 				{

@@ -22,6 +22,7 @@ public class followPlayer : MonoBehaviour
 		{
 					if(Mathf.Abs(transform.position.z - player_.transform.position.z) < 50){
 						FBforce = FBforce_;
+						LRforce = 0f;
 						// Inside a 2-unit band around the player's x, the sideways force works
 						// against this object's own x velocity. Outside the band it pushes toward
 						// the player's x.
@@ -29,8 +30,6 @@ public class followPlayer : MonoBehaviour
 						{
 							if(rigidbody.velocity.x > 0f){
 								verticalForce -= 2500f;
-								// LRforce is never reset, so the sideways push builds up on every
-								// step.
 								LRforce -= LRforce_;
 							}
 							else if(rigidbody.velocity.x < 0f){

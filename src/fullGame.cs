@@ -54,7 +54,7 @@ public class fullGame : MonoBehaviour
 				// collider tagged lite.
 				if (Physics.Raycast (ray, out hit, 1000f)) {
 					
-					if (hit.collider.tag == "lite")
+					if (hit.collider.tag == "lite" && !cancelStage.IsTouch)
 					{
 						levelMenu.Instance.audio.Play();
 						levelMenu.Instance.fullGame.enabled = true;

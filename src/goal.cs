@@ -61,8 +61,8 @@ public class goal : MonoBehaviour {
 			
 			levelIndex = Application.loadedLevel ;
 				
-				// Per-level keys use the build index less 2. keyTimes names only entries 0 to 7,
-				// which fits build indexes 2 to 9.
+				// Per-level keys use the build index less 2. keyTimes names entries 0 to 19,
+				// which fits build indexes 2 to 21.
 				levelIndex -= 2;
 		if (goalType == 1) {
 						// The round counter wraps to 1 after round 3.
@@ -81,8 +81,8 @@ public class goal : MonoBehaviour {
 		for(int i=0; i<8 ; i++)
 			keys[i] = "key" + i ;
 			
-		keyTimes = new string[16] ;
-		for(int j=0; j<8; j++)
+		keyTimes = new string[20] ;
+		for(int j=0; j<20; j++)
 			keyTimes[j] = "keyTimes" + j ;
 			
 		// A missing best time is seeded with bestTimeLevel and saved, so that value is the first
@@ -114,6 +114,7 @@ public class goal : MonoBehaviour {
 								IsCol = true;
 								isGoal = true;
 								positionOrder++;
+								tempOrder = positionOrder;
 								// Finishing position p earns 21 - p points. For example, first
 								// earns 20 and twentieth earns 1.
 								scenManager.Instance.scoreBoard [0] += 21 - positionOrder;
@@ -183,7 +184,7 @@ public class goal : MonoBehaviour {
 
 						} 
 						else
-						if(IsCol == false)
+						if(coll.name == "ball" && IsCol == false)
 						{
 							IsCol = true;
 							Invoke("showGameOver",5f);
@@ -232,7 +233,7 @@ public class goal : MonoBehaviour {
 		void showPointGain()
 		{
 	
-				roundGUIText.text = "Point : " + (21 - positionOrder);
+				roundGUIText.text = "Point : " + (21 - tempOrder);
 		}
 		void showGUI()
 		{

@@ -6,6 +6,12 @@ public class FallTests {
 		Engine.Run(0.02f);
 	}
 
+	static void FallPastTheLastPoint (float x, Vector3 last) {
+		Engine.Run(0.02f);
+		Fall("ball", x, -48);
+		Assert.Equal(last, At("ball"));
+	}
+
 	static GameObject[] Points () => Game.Find("fallZone").GetComponent<detectFallAI>().reSpawnPoint;
 
 	[Fact]
@@ -27,6 +33,8 @@ public class FallTests {
 		Assert.Null(Game.Find("moneyDecrease(Clone)"));
 		Engine.Run(0.5f);
 		Assert.NotNull(Game.Find("moneyDecrease(Clone)"));
+		// Past the last respawn point, each fall script reuses its last respawn position.
+		FallPastTheLastPoint(-15, new Vector3(0, 0, -5));
 		// detectFall: back to spawnPoint, still.
 		Game.Trigger<detectFall>(30).spawnPoint = new Vector3(1, 2, 3);
 		Game.Find("ball").rigidbody.angularVelocity = new Vector3(1, 1, 1);
@@ -40,6 +48,7 @@ public class FallTests {
 		Assert.Equal(new Vector3(3, 0, -30), At("AI1"));
 		Fall("ball", 50, -12);
 		Assert.Equal(new Vector3(0, 0, -10), At("ball"));
+		FallPastTheLastPoint(50, new Vector3(0, 0, -10));
 		// detectFallAI2: one back on its own points for both, and the AI marble heads for waypoint 1.
 		Game.Trigger<detectFallAI2>(70).reSpawnPoint = Points();
 		Fall("AI1", 70, -22);
@@ -47,7 +56,8 @@ public class FallTests {
 		Assert.Equal(1, ai.wayPointIndex);
 		Fall("ball", 70, -32);
 		Assert.Equal(new Vector3(0, 0, -30), At("ball"));
-		Assert.Equal(-500, guiMoney.playerMoney);
+		FallPastTheLastPoint(70, new Vector3(0, 0, -30));
+		Assert.Equal(-1000, guiMoney.playerMoney);
 	}
 
 	[Fact]

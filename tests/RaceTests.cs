@@ -69,20 +69,24 @@ public class RaceTests {
 		Engine.Run(10.1f);
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Equal(0, scenManager.Instance.IsLevelClear[1]);
-		// More clears it; money is reset before the next level.
+		// More clears it, even after an AI marble got there first; money is reset before the next level.
 		Race(2).goalType = 2;
 		guiMoney.playerMoney = 12001;
+		Game.Put("AI1", 3, 0, -50);
+		Engine.Run(0.04f);
 		Game.Put("ball", 0, 0, -50);
 		Engine.Run(10.1f);
 		Assert.Equal(1, PlayerPrefs.GetInt(scenManager.Instance.levelKeys[1]));
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(0, guiMoney.playerMoney);
-		// _scene_20 wraps to scene 0.
+		// _scene_20 saves its best time and wraps to scene 0.
 		Engine.scenes[20] = ("_scene_20", Scenes.Race);
 		Race(20).goalType = 2;
 		guiMoney.playerMoney = 12001;
+		Engine.Run(1.1f);
 		Game.Put("ball", 0, 0, -50);
 		Engine.Run(10.1f);
+		Assert.Equal(1f, PlayerPrefs.GetFloat("keyTimes18"));
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
