@@ -15,7 +15,7 @@ public class donut : MonoBehaviour {
 	/// Anything staying in this trigger is held still at a fixed point on every physics step.
 	/// </summary>
 	void OnTriggerStay(Collider other) {
-		other.gameObject.rigidbody.velocity = new Vector3(0,0,0);
+		other.gameObject.rigidbody.velocity = Vector3.zero;
 		other.gameObject.transform.position = new Vector3 (226.8099f,660.1738f,894.5762f);
 		
 	}

@@ -120,7 +120,7 @@ public class goal : MonoBehaviour {
 								scenManager.Instance.scoreBoard [0] += 21 - positionOrder;
 								raceScoreGUIText.text = "point : " + scenManager.Instance.scoreBoard [0];
 								time.timeStop = true;
-								coll.rigidbody.velocity = new Vector3 (0, 0, 0);
+								coll.rigidbody.velocity = Vector3.zero;
 								scenManager.Instance.round++;
 								showPosition ();
 								Invoke ("showPointGain", 3f);
@@ -160,7 +160,7 @@ public class goal : MonoBehaviour {
 							scenManager.Instance.IsCol[i] = true ;
 							scenManager.Instance.scoreBoard[i] += 21 - positionOrder;
 							
-							coll.rigidbody.velocity = new Vector3 (0, 0, 0);
+							coll.rigidbody.velocity = Vector3.zero;
 							coll.GetComponent<AIball> ().enabled = false;
 						}
 						else
