@@ -9,8 +9,8 @@ public class getPos : MonoBehaviour {
 		public static Vector3 liftPos ;
 		public static int crateCount ;
 		public static Vector3[] tempCratePos = null ;
-		GameObject[] OB ;
-		GameObject OB_ ;
+		GameObject[] crates ;
+		GameObject lift ;
 		
 			
 		// Use this for initialization
@@ -19,15 +19,13 @@ public class getPos : MonoBehaviour {
 			// Room for 10 crate positions, so _scene_3 can hold at most 10 objects tagged crate.
 			tempCratePos = new Vector3[10];
 			crateCount = 0;
-			GameObject ballOB = GameObject.Find ("ball");
-			ballPos = ballOB.transform.position;
+			ballPos = GameObject.Find ("ball").transform.position;
 			if (Application.loadedLevelName == "_scene_3") {
 						
-						OB = null;
-						OB = GameObject.FindGameObjectsWithTag ("crate");
-						foreach (GameObject tmpOB in OB) {
+						crates = GameObject.FindGameObjectsWithTag ("crate");
+						foreach (GameObject crate in crates) {
 							
-								tempCratePos [crateCount] = tmpOB.transform.position;
+								tempCratePos [crateCount] = crate.transform.position;
 								crateCount++;
 						}
 				}
@@ -35,9 +33,9 @@ public class getPos : MonoBehaviour {
 				// In _scene_6 the starting position of lift_ is saved.
 				if (Application.loadedLevelName == "_scene_6") {
 						
-						OB_ = GameObject.Find ("lift_");
+						lift = GameObject.Find ("lift_");
 						
-								liftPos = OB_.transform.position;
+								liftPos = lift.transform.position;
 				}
 		}
 		
