@@ -16,8 +16,7 @@ public class ScaledGuiText : MonoBehaviour {
 	void OnGUI() {
 		// Font size is screen width divided by ratio, so 800 px at ratio 10 gives 80. The offset
 		// is a fraction of the screen size.
-		float size = Screen.width / ratio;
-		guiText.fontSize = (int)size;
+		guiText.fontSize = (int)(Screen.width / ratio);
 		
 		guiText.pixelOffset = new Vector2(offset.x*Screen.width, offset.y*Screen.height);
 		
