@@ -4,7 +4,7 @@ public class detectFallAI : MonoBehaviour {
 	public GameObject[] reSpawnPoint ;
 	int wayPointIndex ;
 	Vector3 reSpawnPos ;
-	Vector3 desPos ;
+	Vector3 moneyDecreasePos ;
 	GameObject player_ ;
 	public GameObject moneyDecrease ;
 	public int loseMoney = 1 ;
@@ -12,10 +12,10 @@ public class detectFallAI : MonoBehaviour {
 	void Start () {
 		player_ = GameObject.Find ("ball");
 	}
-	void showDes()
+	void showMoneyDecrease()
 	{
-		desPos = Camera.main.WorldToViewportPoint (player_.transform.position);
-		Instantiate (moneyDecrease, new Vector3 (desPos.x, desPos.y, 0f), Quaternion.identity);
+		moneyDecreasePos = Camera.main.WorldToViewportPoint (player_.transform.position);
+		Instantiate (moneyDecrease, new Vector3 (moneyDecreasePos.x, moneyDecreasePos.y, 0f), Quaternion.identity);
 	}
 
 	void OnTriggerEnter(Collider other){
@@ -63,7 +63,7 @@ public class detectFallAI : MonoBehaviour {
 				guiMoney.playerMoney -= 250 ;
 				guiMoney.playerMoneyText.text = "X "+guiMoney.playerMoney;
 				
-				Invoke ("showDes", 0.5f) ;
+				Invoke ("showMoneyDecrease", 0.5f) ;
 			}
 			
 		}
