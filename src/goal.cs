@@ -9,7 +9,7 @@ public class goal : MonoBehaviour {
 	public  GameObject player_ ;
 	bool IsCol;
 	Vector3 tempPos;
-	int tempOrder;
+	int playerOrder;
 	public  int objectiveScore = 30 ;
 	public int objectiveMoney = 12000;
 	public   int goalType = 1;
@@ -114,7 +114,7 @@ public class goal : MonoBehaviour {
 								IsCol = true;
 								isGoal = true;
 								positionOrder++;
-								tempOrder = positionOrder;
+								playerOrder = positionOrder;
 								// Finishing position p earns 21 - p points. For example, first
 								// earns 20 and twentieth earns 1.
 								scenManager.Instance.scoreBoard [0] += 21 - positionOrder;
@@ -233,7 +233,7 @@ public class goal : MonoBehaviour {
 		void showPointGain()
 		{
 	
-				roundGUIText.text = "Point : " + (21 - tempOrder);
+				roundGUIText.text = "Point : " + (21 - playerOrder);
 		}
 		void showGUI()
 		{
